@@ -62,9 +62,9 @@ namespace PELLARIO.UI.ExtremeFisheye.VideoPlayer
                 if (fileNames.Length == 1)
                 {
                     string fileName = fileNames[0];
-                    // EndsWith here is case-sensitive, so a name ending in ".MP4" is refused. The
+                    // The extension matches in any case, so a camera's ".MP4" is accepted. The
                     // drop handler repeats this check, and the two must stay the same.
-                    if (_supportedFileFormats.Any(ff => fileName.EndsWith(ff)))
+                    if (_supportedFileFormats.Any(ff => fileName.EndsWith(ff, StringComparison.OrdinalIgnoreCase)))
                     {
                         e.Effect = DragDropEffects.Link;
                         return;
@@ -83,7 +83,7 @@ namespace PELLARIO.UI.ExtremeFisheye.VideoPlayer
                 if (fileNames.Length == 1)
                 {
                     string fileName = fileNames[0];
-                    if (_supportedFileFormats.Any(ff => fileName.EndsWith(ff)))
+                    if (_supportedFileFormats.Any(ff => fileName.EndsWith(ff, StringComparison.OrdinalIgnoreCase)))
                     {
                         try
                         {
@@ -106,9 +106,12 @@ namespace PELLARIO.UI.ExtremeFisheye.VideoPlayer
                 // string must itself hold one complete pair.
                 string filter = String.Format("{0}|{1}", Strings.FileDlg_VideoFiles, Strings.FileDlg_AllFiles);
                 string filePath = GetFile(filter);
-                // A cancelled dialog gives null, which is still passed on. Any exception from
+                // A cancelled dialog gives null, and nothing is loaded. Any exception from
                 // loading is shown to the user.
-                _viewModel.LoadVideoFromFile(filePath);
+                if (filePath != null)
+                {
+                    _viewModel.LoadVideoFromFile(filePath);
+                }
             }
             catch (Exception ex)
             {
