@@ -76,6 +76,7 @@ namespace PELLARIO.App.ExtremeFisheye.VideoPlayer
         {
             var faceClassifier = new CascadeClassifier(Settings.Default.FaceCascadeFile);
             var capture = new VideoCapture(fileName);
+            // The video that played before ends only now that both could be read.
             Dispose();
             _faceClassifier = faceClassifier;
             _capture = capture;
