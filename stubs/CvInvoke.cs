@@ -18,11 +18,11 @@ namespace Emgu.CV
             var data = new byte[dsize.Width * dsize.Height * 3];
             for (int a = 0; a < dsize.Height; a++)
             {
-                double angle = 2 * Math.PI * a / dsize.Height;
+                double angle = 2 * Math.PI * a / dsize.Height, cos = Math.Cos(angle), sin = Math.Sin(angle);
                 for (int r = 0; r < dsize.Width; r++)
                 {
                     double rho = maxRadius * r / dsize.Width;
-                    double x = center.X + rho * Math.Cos(angle), y = center.Y + rho * Math.Sin(angle);
+                    double x = center.X + rho * cos, y = center.Y + rho * sin;
                     for (int c = 0; c < 3; c++)
                     {
                         data[(a * dsize.Width + r) * 3 + c] = (byte)(src.Sample(x, y, c) + 0.5);
